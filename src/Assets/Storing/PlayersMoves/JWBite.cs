@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class JWBite : Moves
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        Attack = BitBeastStats.JWBite;
+        Name = "Bite";
+        Type = Types.Dark;
+        TimeAnimation = BitBeastStats.LeapTimeAnimation;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    public override float Play(bool isPlayer1)
+    {
+        
+        if (isPlayer1)
+        {
+            BeastAnimation.StartAnimation(new Vector3(BitBeastStats.BeastPosition, .455f, 0), Attack, Type);
+        }
+        else
+        {
+            BeastAnimation.StartAnimation(new Vector3(-BitBeastStats.BeastPosition, .455f, 0), Attack, Type);
+        }
+
+        return TimeAnimation;
+    }
+
+}

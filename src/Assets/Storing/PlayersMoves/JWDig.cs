@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class JWDig : Moves
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        Attack = BitBeastStats.JWDig;
+        Name = "Dig";
+        Type = Types.Ground;
+        TimeAnimation = BitBeastStats.DigTimeAnimation;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    public override float Play(bool isPlayer1)
+    {
+        if (isPlayer1)
+        {
+            BeastAnimation.StartAnimation(new Vector3(BitBeastStats.BeastPosition, .455f, 0), Attack, Type);
+        }
+        else
+        {
+            BeastAnimation.StartAnimation(new Vector3(-BitBeastStats.BeastPosition, .455f, 0), Attack, Type);
+        }
+
+        return TimeAnimation;
+    }
+}
