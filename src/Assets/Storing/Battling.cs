@@ -117,8 +117,8 @@ public class Battling : MonoBehaviour
         oldPlayerHealth = PlayerList[opponentPlayerNumber].GetHealth();
         DisableMoves();
         yield return new WaitForSeconds(SecondsWaiting);
-        switchTurns();
         EnableMoves();
+        switchTurns();
     }
 
     //This function moves the health bar fill towards the player's current share of max health
