@@ -182,7 +182,8 @@ public class Scene
             for (int i = 0; i < 2; i++)
             {
                 Beasts beast = Battling.PlayerList[i];
-                text.AppendLine("  player " + (i + 1) + ": " + beast.GetComponent<SpriteRenderer>().sprite.name + (beast.GetComponent<SpriteRenderer>().flipX ? " (flipped)" : "")
+                SpriteRenderer picture = beast.GetComponent<SpriteRenderer>();
+                text.AppendLine("  player " + (i + 1) + ": " + picture.sprite.name + (picture.flipX ? " (flipped)" : "")
                     + " health " + beast.GetHealth() + "/" + Battling.playerMaxHealth[i] + ", bar " + Battling.HealthBars[i].fillAmount.ToString("0.00"));
             }
         }

@@ -152,13 +152,12 @@ namespace UnityEngine
                     coroutine.Step();
                 }
             }
-            coroutines.RemoveAll(coroutine => coroutine.done);
             foreach ((GameObject target, float at) due in destroys.FindAll(destroy => destroy.at <= Time.time))
             {
                 destroys.Remove(due);
                 Remove(due.target);
             }
-            coroutines.RemoveAll(coroutine => coroutine.owner.gameObject.destroyed);
+            coroutines.RemoveAll(coroutine => coroutine.done || coroutine.owner.gameObject.destroyed);
         }
 
         static void Remove(GameObject target)
