@@ -117,7 +117,10 @@ public class GameTests
         int mover = Player(1).GetHealth();
         Types type = Player(1).movesList[move - 1].GetType();
 
+        Heard();
         Play("move " + move);
+        // Only the wombat's Leap sets off the explosion
+        Assert.Equal(beast == 2 && move == 1 ? 1 : 0, Regex.Matches(Heard(), "sound: wombat explosion").Count);
         if (type == Types.Heal)
         {
             Assert.Equal((target, Math.Min(scene.Battling.playerMaxHealth[1], mover + (int)attack)), (Player(0).GetHealth(), Player(1).GetHealth()));

@@ -51,6 +51,7 @@ public class JumpyWombatLeap : BeastAnimations
         if (isFirstAnimation)
         {
             GameObject fadingImage = Instantiate(fadingImagePrefab, endPosition, Quaternion.identity);
+            Battling.Sounds.PlayWombatLeapExplosion();
 
             var fadingImageRenderer = fadingImage.GetComponent<SpriteRenderer>();
             if (fadingImageRenderer != null)
