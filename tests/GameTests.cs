@@ -1,5 +1,6 @@
 // BitBeasts' jobs, played by clicks on the scene that the start builds, and the rules they rest on.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -104,6 +105,12 @@ public class GameTests
         Assert.Equal((1f, 70 / 130f), (scene.Battling.HealthBars[0].fillAmount, scene.Battling.HealthBars[1].fillAmount));
         Assert.Equal(new Color(0, 0, 255, 0.5882353f), scene.Battling.BattlePanel.color);
         Assert.Contains("moves: Fire Spit (#FF5C21, clickable) | Charging Horn (#4D0A08, clickable) | Cozy Campfire (#3FFF21, clickable)", scene.Show());
+
+        // The bull's campfire arcs from the bull up and over to the middle of the screen
+        Player(1).GetComponent<SpicyBullCampfire>().prefabToSpawn.AddComponent<PathTracker>();
+        Play("move 3");
+        Assert.NotEmpty(PathTracker.Path);
+        Assert.All(PathTracker.Path, position => Assert.True(position.x >= 0 && position.x <= 5.4f && position.y >= 0 && position.y <= 2.455f, position.ToString()));
     }
 
     [Theory]
@@ -143,6 +150,11 @@ public class GameTests
     [InlineData(Types.Fire, Types.Grass, -70)]
     [InlineData(Types.Fire, Types.Water, -18)]
     [InlineData(Types.Normal, Types.Ghost, 0)]
+    [InlineData(Types.Steel, Types.Ice, -70)]
+    [InlineData(Types.Steel, Types.Fighting, -35)]
+    [InlineData(Types.Grass, Types.Poison, -18)]
+    [InlineData(Types.Flying, Types.Fairy, -35)]
+    [InlineData(Types.Dark, Types.Fighting, -18)]
     public void TheTypeChartScalesDamage(Types attacking, Types defending, int damage)
     {
         Assert.Equal(damage, Atacking.CalculateDamage(35, attacking, defending));
@@ -220,5 +232,19 @@ public class GameTests
     Beasts Player(int number)
     {
         return scene.Battling.PlayerList[number];
+    }
+}
+
+// Where each thrown copy of an effect is, frame by frame
+public class PathTracker : MonoBehaviour
+{
+    public static readonly List<Vector3> Path = new List<Vector3>();
+
+    void Update()
+    {
+        if (gameObject.name.EndsWith("(Clone)"))
+        {
+            Path.Add(transform.position);
+        }
     }
 }

@@ -33,7 +33,7 @@ public class SpicyBullCampfire : BeastAnimations
         while (elapsedTime < tossDuration)
         {
             float t = elapsedTime / tossDuration;
-            Vector3 newPosition = Vector3.Lerp(startingPos, apexPos, t * 2) + Vector3.Lerp(apexPos, targetPosition, t);
+            Vector3 newPosition = Vector3.Lerp(Vector3.Lerp(startingPos, apexPos, t), Vector3.Lerp(apexPos, targetPosition, t), t);
             spawnedObject.transform.position = newPosition;
             elapsedTime += Time.deltaTime;
             yield return null;

@@ -95,7 +95,7 @@ public static class Atacking
         {
             return 2f;
         }
-        if (DefendingType == Types.Fire || DefendingType == Types.Grass || DefendingType == Types.Rock)
+        if (DefendingType == Types.Fire || DefendingType == Types.Grass || DefendingType == Types.Poison || DefendingType == Types.Flying || DefendingType == Types.Bug || DefendingType == Types.Dragon || DefendingType == Types.Steel)
         {
             return 0.5f;
         }
@@ -189,7 +189,7 @@ public static class Atacking
         {
             return 2f;
         }
-        if (DefendingType == Types.Electric || DefendingType == Types.Rock || DefendingType == Types.Steel || DefendingType == Types.Bug || DefendingType == Types.Fairy)
+        if (DefendingType == Types.Electric || DefendingType == Types.Rock || DefendingType == Types.Steel || DefendingType == Types.Bug)
         {
             return 0.5f;
         }
@@ -280,7 +280,7 @@ public static class Atacking
         {
             return 2f;
         }
-        if (DefendingType == Types.Dark || DefendingType == Types.Fairy)
+        if (DefendingType == Types.Fighting || DefendingType == Types.Dark || DefendingType == Types.Fairy)
         {
             return 0.5f;
         }
@@ -289,7 +289,7 @@ public static class Atacking
 
     private static float CalculateSteelAdvantage(Types DefendingType)
     {
-        if (DefendingType == Types.Fighting || DefendingType == Types.Rock || DefendingType == Types.Fairy)
+        if (DefendingType == Types.Ice || DefendingType == Types.Rock || DefendingType == Types.Fairy)
         {
             return 2f;
         }
