@@ -44,8 +44,7 @@ public class JumpyWombatDig : BeastAnimations
             GameObject disappearInstance = Instantiate(disappearingPrefab, destinationPosition, Quaternion.identity);
             var spriteRenderer = disappearInstance.GetComponent<SpriteRenderer>();
             //damage
-            var targetPlayerr = FindIfPlayer1(destinationPosition[0]);
-            DamagePlayer(targetPlayerr);
+            DamagePlayer(FindIfPlayer1(destinationPosition[0]));
             if (spriteRenderer != null)
             {
                 spriteRenderer.sortingOrder = disappearingSortingOrder;

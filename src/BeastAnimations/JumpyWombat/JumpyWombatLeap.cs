@@ -61,8 +61,7 @@ public class JumpyWombatLeap : BeastAnimations
             if (fadingImageRenderer != null)
             {
                 //damage
-                var targetPlayerr = FindIfPlayer1(endPosition[0]);
-                DamagePlayer(targetPlayerr);
+                DamagePlayer(FindIfPlayer1(endPosition[0]));
                 // Make the image fade out over 1 second
                 float fadeDuration = 1.0f;
                 float fadeElapsedTime = 0f;

@@ -82,8 +82,7 @@ public class LazyApePunchyFist : BeastAnimations
     private void SpawnFadingImage(Vector3 position)
     {
         GameObject fadingImage = Instantiate(fadingImagePrefab, position, Quaternion.identity);
-        var targetPlayerr = FindIfPlayer1(position[0]);
-        DamagePlayer(targetPlayerr);
+        DamagePlayer(FindIfPlayer1(position[0]));
         // Set the sorting order for FadingImage
         SpriteRenderer fadingImageRenderer = fadingImage.GetComponent<SpriteRenderer>();
         if (fadingImageRenderer != null)

@@ -59,8 +59,7 @@ public class PerplexedParakeetPeck : BeastAnimations
             }
             if (fadingImageRenderer != null)
             {
-                var targetPlayerr = FindIfPlayer1(end[0]);
-                DamagePlayer(targetPlayerr);
+                DamagePlayer(FindIfPlayer1(end[0]));
 
                 // Make the image fade out over 1 second
                 float fadeDuration = 1.0f;

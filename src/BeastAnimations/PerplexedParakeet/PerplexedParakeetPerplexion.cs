@@ -41,8 +41,7 @@ public class PerplexedParakeetPerplexion : BeastAnimations
         }
 
         spawnedObject.transform.position = destination;
-        var targetPlayerr = FindIfPlayer1(destination[0]);
-        DamagePlayer(targetPlayerr);
+        DamagePlayer(FindIfPlayer1(destination[0]));
         Destroy(spawnedObject);
         isAnimating = false;
     }

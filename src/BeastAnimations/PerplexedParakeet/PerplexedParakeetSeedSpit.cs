@@ -42,8 +42,7 @@ public class PerplexedParakeetSeedSpit : BeastAnimations
 
             if (i == 0)
             {
-                var targetPlayerr = FindIfPlayer1(destination[0]);
-                DamagePlayer(targetPlayerr);
+                DamagePlayer(FindIfPlayer1(destination[0]));
             }
 
             Destroy(spitInstance);

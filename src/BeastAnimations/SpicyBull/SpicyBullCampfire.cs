@@ -40,8 +40,7 @@ public class SpicyBullCampfire : BeastAnimations
         }
 
         spawnedObject.transform.position = targetPosition;
-        var targetPlayerr = FindIfPlayer1(destination[0]);
-        HealPlayer(targetPlayerr);
+        HealPlayer(FindIfPlayer1(destination[0]));
         Destroy(spawnedObject, 1f);
         isAnimating = false;
     }

@@ -37,8 +37,7 @@ public class SpicyBullHornCharge : BeastAnimations
             yield return null;
         }
 
-        var targetPlayerr = FindIfPlayer1(destination[0]);
-        DamagePlayer(targetPlayerr);
+        DamagePlayer(FindIfPlayer1(destination[0]));
         imageToFade.transform.position = destination;
 
         // Fade the image to zero transparency

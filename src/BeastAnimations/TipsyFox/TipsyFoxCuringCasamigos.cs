@@ -46,8 +46,7 @@ public class TipsyFoxCuringCasamigos : BeastAnimations
 
         // Ensure the final position is precisely the initial position
         spawnedObject.transform.position = startPosition;
-        var targetPlayerr = FindIfPlayer1(destination[0]);
-        HealPlayer(targetPlayerr);
+        HealPlayer(FindIfPlayer1(destination[0]));
         Destroy(spawnedObject, 1f);
         isAnimating = false;
     }
