@@ -60,7 +60,6 @@ public class TipsyFoxSoaringSake : BeastAnimations
     {
         float u = 1 - t;
         float tt = t * t;
-        Vector3 point = u * u * start + 2 * u * t * middle + tt * end;
-        return point;
+        return u * u * start + 2 * u * t * middle + tt * end;
     }
 }
