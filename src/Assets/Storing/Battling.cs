@@ -157,16 +157,16 @@ public class Battling : MonoBehaviour
     {
         return PlayerList;
     }
-    private Beasts PlacePlayer(int playerNumber, float xLocation)
+    private Beasts PlacePlayer(int beastNumber, float xLocation)
     {
         Vector3 location = new Vector3(-xLocation, .455f, 0);
-        return Instantiate(BeastsList[playerNumber], location, Quaternion.identity);
+        return Instantiate(BeastsList[beastNumber], location, Quaternion.identity);
     }
 
-    private void SetupPlayer(int listplacement, int playernumber, float Position)
+    private void SetupPlayer(int listplacement, int beastNumber, float Position)
     {
-        PlayerList[listplacement] = PlacePlayer(playernumber, Position * BitBeastStats.BeastPosition);
-        playerMaxHealth[listplacement] = beastMaxHealth[playernumber];
+        PlayerList[listplacement] = PlacePlayer(beastNumber, Position * BitBeastStats.BeastPosition);
+        playerMaxHealth[listplacement] = beastMaxHealth[beastNumber];
     }
 
 
